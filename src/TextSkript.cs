@@ -470,6 +470,7 @@ public class TextSkript : MonoBehaviour
 	public void novaHra()
 	{
 		R = 1;
+		bodyAktualnehoVitaza=0;
 		nastavenia.varStavHry.novaHra();
 		tlNovaHra.SetActive(false);
 		nastavNovuHru();
@@ -590,7 +591,8 @@ public class TextSkript : MonoBehaviour
 		if(nastavenia.varStavHry.hraci.getBody()>=nastavenia.varStavHry.bodovaHranica)
 		{
 			nastavenia.varStavHry.koniecHry=true;
-			bodyAktualnehoVitaza=nastavenia.varStavHry.hraci.getBody();
+			if(nastavenia.varStavHry.hraci.getBody()>bodyAktualnehoVitaza)
+				bodyAktualnehoVitaza=nastavenia.varStavHry.hraci.getBody();
 		}
 		nastavenia.varStavHry.hraci.nextHrac();
 		allK.bodyAktualHodu=0;

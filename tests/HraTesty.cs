@@ -278,5 +278,11 @@ public class HraTesty
 		Assert.Contains("-->PC:\r\nhodené: ", nastavenia.varStavHry.logAutomatu);
 		Assert.Contains("zvolené: ", nastavenia.varStavHry.logAutomatu);
 		Assert.Contains("Jana: 0   Hod: 0\n", obrazovka());
+		// v poslednom kole pocitac dohana najvyssie skore, nie posledne nad hranicou
+		UnityEngine.Random.InitState(1);
+		start(new StavHry{bodovaHranica=500, hraci=new Hraci(new Hrac("Jana",TextSkript.CLOVEK),new Hrac("Bob",TextSkript.CLOVEK),new Hrac("PC",TextSkript.POCITAC))});
+		tah(2000);
+		tah(600);
+		Assert.True(hraci().getHrac(2).getBody() is 0 or >=2000);
 	}
 }
