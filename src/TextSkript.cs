@@ -34,7 +34,7 @@ public class TextSkript : MonoBehaviour
 	private bool nasledujeVideoReklama = false;
 	public string zoneId = "video";
 	private bool zobrazenyBanner=true;
-	int R = 1;
+	int cisloReklamy = 1;
 	
 	void Start ()
 	{
@@ -469,7 +469,7 @@ public class TextSkript : MonoBehaviour
 	}
 	public void novaHra()
 	{
-		R = 1;
+		cisloReklamy = 1;
 		bodyAktualnehoVitaza=0;
 		nastavenia.varStavHry.novaHra();
 		tlNovaHra.SetActive(false);
@@ -558,11 +558,12 @@ public class TextSkript : MonoBehaviour
 		else
 			googleAnalytics.LogEvent("Uspechy","Hody","bodyOK",1);
 
-		// Ads come up about every freqR points of score. R is the next multiple due: with freqR
-		// 3000 and R 1, the first ad comes once the score reaches 3000, then at 6000 after R
-		// becomes 2. No ad comes when the player is within 1500 points of the limit.
+		// Ads come up about every freqR points of score. cisloReklamy is the next multiple due:
+		// with freqR 3000 and cisloReklamy 1, the first ad comes once the score reaches 3000, then
+		// at 6000 after cisloReklamy becomes 2. No ad comes when the player is within 1500 points
+		// of the limit.
 		int bodySkore = nastavenia.varStavHry.hraci.getBody() + allK.bodyAktualHodu;
-		if ((int)(bodySkore / freqR) >= R && (nastavenia.varStavHry.bodovaHranica - bodySkore) > 1500)
+		if ((int)(bodySkore / freqR) >= cisloReklamy && (nastavenia.varStavHry.bodovaHranica - bodySkore) > 1500)
 		{
 			if (interstitial.IsLoaded())
 			{
@@ -579,7 +580,7 @@ public class TextSkript : MonoBehaviour
 			// zobrazClonu switches the pause state, so this call pauses the game behind the ad,
 			// and the next call, from the pause button, resumes it and loads a fresh interstitial.
 			zobrazClonu();
-			R++;
+			cisloReklamy++;
 		}
 		if(allK.bodyAktualHodu>nastavenia.varStavHry.hraci.getHrac(nastavenia.varStavHry.hraci.getAktualHrac()).getMaxPlatnyHod())
 		{
@@ -990,7 +991,7 @@ public class TextSkript : MonoBehaviour
 
 	public void vyhodnotenie()
 	{
-		int poradie=-1,iPom=0,j,k;
+		int bodyPredosleho=-1,poradie=0,j,k;
 		Hrac pom;
 		Text menaVysledky=GameObject.Find("txtVyhMena").GetComponent<Text>();
 		Text bodyVysledky = GameObject.Find("txtVyhBody").GetComponent<Text>();
@@ -1015,11 +1016,11 @@ public class TextSkript : MonoBehaviour
 		// and 2, so the ranks have no gaps.
 		for(int i=0;i<nastavenia.varStavHry.hraci.getPocetHracov();i++)
 		{
-			if(arrayHraci[i].getBody()!=poradie)
-				iPom++;
-			menaVysledky.text=menaVysledky.text+iPom+". "+arrayHraci[i].getMeno()+"\r\n";
+			if(arrayHraci[i].getBody()!=bodyPredosleho)
+				poradie++;
+			menaVysledky.text=menaVysledky.text+poradie+". "+arrayHraci[i].getMeno()+"\r\n";
 			bodyVysledky.text = bodyVysledky.text + arrayHraci[i].getBody() + "\r\n";
-			poradie=arrayHraci[i].getBody();
+			bodyPredosleho=arrayHraci[i].getBody();
 		}
 		// The log is cleared once the results are shown, so it does not carry into the next game.
 		nastavenia.varStavHry.logAutomatu=string.Empty;//vynuluj Log, LEBO SA TO BUDE OPAKOVAT PRI DALSEJ HRE
