@@ -16,7 +16,7 @@ public class TextSkript : MonoBehaviour
 	private bool panelHracovIsOpen=false, panelLoguIsOpen=false, statIsOpen=false;
 	//mozne nastavenia:
 	public Dieces allK;	// vsetky kocky a pod.
-	public int PCaleboClovek=0; //na zaciatku default
+	public int PCaleboClovek=CLOVEK; //na zaciatku default
 	AudioSource[] zvuk; 
 	public const int CLOVEK=0, POCITAC=1;
 	const int freqR = 3000;
@@ -100,7 +100,7 @@ public class TextSkript : MonoBehaviour
 		
 		// zvuk indices follow the zv* constants; Dieces is given the select, deselect and throw
 		// sounds.
-		allK=new Dieces(zvuk[0], zvuk[2], zvuk[3]);//zvuk[0]=kliknutie, zvuk[2]=deselect, zvuk[3]=treskanie
+		allK=new Dieces(zvuk[zvSelect], zvuk[zvDeselect], zvuk[3]);//zvuk[0]=kliknutie, zvuk[2]=deselect, zvuk[3]=treskanie
 		for(int i=0;i<6;i++)
 			allK.k[i]= GameObject.Find("kocka" + (i+1)).GetComponent<Die>();
 		
@@ -131,11 +131,11 @@ public class TextSkript : MonoBehaviour
 			{
 				// On the results screen, Escape leaves at once; during play it asks first. Escape
 				// does nothing while the pause screen is shown.
-				if((nastavenia . varStavHry . hraci . getAktualHrac() == 0 && nastavenia . varStavHry . koniecHry == true))
+				if(nastavenia.varStavHry.hraci.getAktualHrac() == 0 && nastavenia.varStavHry.koniecHry == true)
 				{
 					bannerView.Destroy ();
 					interstitial.Destroy ();
-					SceneManager . LoadScene ("hlMenu");
+					SceneManager.LoadScene ("hlMenu");
 				}
 				else
 				{
@@ -311,7 +311,7 @@ public class TextSkript : MonoBehaviour
 	}
 	double DegreeToRadian(double angle)
 	{
-		return System. Math.PI * angle /180.0;
+		return System.Math.PI * angle /180.0;
 	}
 	
 	
@@ -563,7 +563,7 @@ public class TextSkript : MonoBehaviour
 		// at 6000 after cisloReklamy becomes 2. No ad comes when the player is within 1500 points
 		// of the limit.
 		int bodySkore = nastavenia.varStavHry.hraci.getBody() + allK.bodyAktualHodu;
-		if ((int)(bodySkore / freqR) >= cisloReklamy && (nastavenia.varStavHry.bodovaHranica - bodySkore) > 1500)
+		if (bodySkore / freqR >= cisloReklamy && (nastavenia.varStavHry.bodovaHranica - bodySkore) > 1500)
 		{
 			if (interstitial.IsLoaded())
 			{
